@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Prime31
+{
+	/// <summary>
+	/// Has no members, so attaching it adds no behaviour.
+	/// </summary>
+	public class ChartboostIOSEventListener : MonoBehaviour
+	{
+	}
+}
