@@ -992,9 +992,20 @@ public class CarController2D : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Eases the wheel's spin toward zero; on the ground it also pushes the wheel against its own
+	/// motion and makes it heavier. FixedUpdate puts DefaultMass back once Jump is let go.
+	/// </summary>
 	public void Break (Wheel wheel)
 	{
+		Rigidbody2D iWheelBody = wheel.WheelObj.GetComponent<Rigidbody2D> ();
 
+		iWheelBody.angularVelocity = Mathf.Lerp (iWheelBody.angularVelocity, 0f, Time.deltaTime * BrakingForce);
+
+		if (wheel.IsGrounded) {
+			iWheelBody.AddForce (-iWheelBody.velocity.normalized * BrakingForce);
+			iWheelBody.mass = wheel.DefaultMass * 2f;
+		}
 	}
 
 	void AddAngularForce (float input)
