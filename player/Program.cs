@@ -75,7 +75,7 @@ public static class Program
 			Touch (w [1], 0f, 0, TouchPhase.Began);
 			break;
 		case "hold":
-			Touch (w [1], 0f, int.Parse (w [2]), TouchPhase.Stationary);
+			Touch (w [1], 0f, int.Parse (w [2]), TouchPhase.Stationary, w.Length > 3 && w [3] == "show");
 			break;
 		case "drag":
 			Touch (w [1], Number (w [2]), int.Parse (w [3]), TouchPhase.Moved);
@@ -144,9 +144,10 @@ public static class Program
 
 	/// <summary>
 	/// A touch begins on the object's centre, then stays (Stationary) or moves dx pixels along x
-	/// (Moved) over n frames, then ends, a frame each.
+	/// (Moved) over n frames, then ends, a frame each; with show, the screen is printed before it
+	/// ends.
 	/// </summary>
-	static void Touch (string name, float dx, int n, TouchPhase middle)
+	static void Touch (string name, float dx, int n, TouchPhase middle, bool show = false)
 	{
 		GameObject go;
 		if (!Active (name, out go)) {
@@ -171,6 +172,9 @@ public static class Program
 			Vector2 step = new Vector2 (middle == TouchPhase.Moved ? dx / n : 0f, 0f);
 			at += step;
 			Press (at, step, middle);
+		}
+		if (show) {
+			Show.Screen ();
 		}
 		Press (at, Vector2.zero, TouchPhase.Ended);
 		Engine.Touches.Clear ();
