@@ -101,10 +101,11 @@ public class MenuTests
 		Assert.True (Game.Numbers (shows [1], "renderer Level_01 at") [0] > 2f);
 		Assert.InRange (Game.Numbers (shows [2], "renderer Level_01 at") [0], -5.3f, -4.7f);
 
-		string far = string.Concat (Enumerable.Repeat ("drag Level_02 -1200 10\nframes 40\n", 14));
-		output = Game.Play (Game.ToMenu + far + "frames 100\nshow\n", "--prefs", Game.Prefs ());
+		output = Game.Play (Game.ToMenu + "drag Level_02 -9000 100\nshow\nframes 150\nshow\n", "--prefs", Game.Prefs ());
+		shows = output.Split ("> show");
 		// The row's far end is 135 units along: Level_29, 140 after Level_01, rests 5 units right of Level_01's start.
-		Assert.InRange (Game.Numbers (Game.LastShow (output), "renderer Level_29 at") [0], -0.5f, 0.5f);
+		Assert.True (Game.Numbers (shows [1], "renderer Level_29 at") [0] < -1f);
+		Assert.InRange (Game.Numbers (shows [2], "renderer Level_29 at") [0], -0.5f, 0.5f);
 	}
 
 	[Fact]
