@@ -21,6 +21,11 @@ public static class Game
 		foreach (string o in options) {
 			start.ArgumentList.Add (o);
 		}
+		if (!options.Contains ("--www-host")) {
+			// The version check of an online phone asks this machine, where nothing answers.
+			start.ArgumentList.Add ("--www-host");
+			start.ArgumentList.Add ("127.0.0.1:9");
+		}
 		start.RedirectStandardInput = true;
 		start.RedirectStandardOutput = true;
 		start.UseShellExecute = false;
@@ -60,6 +65,16 @@ public static class Game
 	public static Dictionary<string, int> Saved (string file)
 	{
 		return File.ReadAllLines (file).Select (l => l.Split ('=')).ToDictionary (kv => kv [0], kv => int.Parse (kv [1]));
+	}
+
+	/// <summary>Each key=value line stands in the saved prefs.</summary>
+	public static void AssertSaved (string file, IEnumerable<string> lines)
+	{
+		var saved = Saved (file);
+		foreach (string line in lines) {
+			string[] kv = line.Split ('=');
+			Assert.Equal (int.Parse (kv [1]), saved [kv [0]]);
+		}
 	}
 
 	/// <summary>The last line of the output that starts with the prefix, or null.</summary>

@@ -50,11 +50,7 @@ public class MenuTests
 	{
 		string prefs = Game.Prefs ();
 		Game.Play (Game.ToMenu, "--prefs", prefs);
-		var saved = Game.Saved (prefs);
-		foreach (string line in Game.Gold (888888888).Concat (Game.Checked ("iTiresLevel", "iTiresLevel", 1))) {
-			string[] kv = line.Split ('=');
-			Assert.Equal (int.Parse (kv [1]), saved [kv [0]]);
-		}
+		Game.AssertSaved (prefs, Game.Gold (888888888).Concat (Game.Checked ("iTiresLevel", "iTiresLevel", 1)));
 	}
 
 	[Fact]

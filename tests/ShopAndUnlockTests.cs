@@ -22,10 +22,7 @@ public class ShopAndUnlockTests
 		Assert.Contains ("text VehicleDurability \"+0.4%\"", shows [2]);
 		Assert.Contains ("scene 1 Menu", shows [2]);
 
-		var saved = Game.Saved (prefs);
-		foreach (string line in Game.Gold (1500).Concat (Game.Checked ("iEngineLevel", "iEngineLevel", 2))) {
-			Assert.Equal (int.Parse (line.Split ('=') [1]), saved [line.Split ('=') [0]]);
-		}
+		Game.AssertSaved (prefs, Game.Gold (1500).Concat (Game.Checked ("iEngineLevel", "iEngineLevel", 2)));
 		Assert.Contains ("text MainScore \"Level 0 / 29 and 1500 Gold\"", Game.Play (Game.ToMenu + "frames 20\nshow\n", "--prefs", prefs));
 	}
 
