@@ -22,7 +22,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
 	}
 
 	public class Collider : Component
@@ -48,7 +47,6 @@ namespace UnityEngine
 				if (Mathf.Abs (ray.origin.x - p.x) <= Mathf.Abs (s.x) / 2f && Mathf.Abs (ray.origin.y - p.y) <= Mathf.Abs (s.y) / 2f) {
 					nearest = p.z - ray.origin.z;
 					hitInfo.transform = o.transform;
-					hitInfo.collider = c;
 				}
 			}
 			return hitInfo.transform != null;
