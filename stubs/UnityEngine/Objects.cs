@@ -148,15 +148,10 @@ namespace UnityEngine
 					}
 				}
 			}
-			List<Component> all = new List<Component> (copy.components);
-			copy.components.Clear ();
 			copy.inScene = true;
 			Engine.objects.Add (copy);
-			foreach (Component d in all) {
-				copy.components.Add (d);
-				Engine.components.Add (d);
-			}
-			foreach (Component d in all) {
+			Engine.components.AddRange (copy.components);
+			foreach (Component d in copy.components) {
 				Engine.Wake (d);
 			}
 			return copy;
