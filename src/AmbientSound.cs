@@ -12,8 +12,8 @@ public class AmbientSound : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-     // Speed 4 gives volume 0.6; above 10 the volume holds at 0.1.
-     if(GlobalScript.CurrentSpeed>10) iAudio.volume = 0.1f;
+     // Speed 4 gives volume 0.6; above 9 the volume holds at 0.1.
+     if(GlobalScript.CurrentSpeed>9) iAudio.volume = 0.1f;
      else iAudio.volume = 1 - GlobalScript.CurrentSpeed/10;
 	}
 }

@@ -298,9 +298,7 @@ public class CarController2D : MonoBehaviour
 
 		SpringJoint2D springJoint = wheelPivot.GetComponent<SpringJoint2D> ();
 		springJoint.enableCollision = true;
-		// This offset always uses the controller-wide DamperSize, even when the wheel has its own
-		// settings.
-		springJoint.connectedAnchor = new Vector2 (wheelPivot.transform.localPosition.x, wheelPivot.localPosition.y + -DamperSize);
+		springJoint.connectedAnchor = new Vector2 (wheelPivot.transform.localPosition.x, wheelPivot.localPosition.y + -damperSize);
 		springJoint.frequency = damperStiffness;
 	}
 
@@ -469,9 +467,9 @@ public class CarController2D : MonoBehaviour
 				}
 			}
 
-			// A held touch accumulates fAccelerationTimer only when the matching *EngineSoundReset
-			// flag is set.
-			if (Input.GetTouch (i).phase == TouchPhase.Stationary) {
+			// A held touch, still or drifting, accumulates fAccelerationTimer only when the matching
+			// *EngineSoundReset flag is set.
+			if (Input.GetTouch (i).phase == TouchPhase.Stationary || Input.GetTouch (i).phase == TouchPhase.Moved) {
 				if (iButton_Forward.GetComponent<GUITexture> ().HitTest (Input.GetTouch (i).position)) {
 					vertical = 1f;
 					iButton_Forward.GetComponent<GUITexture> ().color = TapColor;
@@ -792,9 +790,7 @@ public class CarController2D : MonoBehaviour
 
 			if (BackWheel.IsGrounded) {
 				AddWheelForce (BackWheel, BackWheel.VectorForce, vertical);
-				// The back wheel's stored force is lerped from the front wheel's value, not its
-				// own.
-				BackWheel.WheelStoredForce = Mathf.Lerp (FrontWheel.WheelStoredForce, 0f, Time.deltaTime * GetComponent<Rigidbody2D> ().velocity.magnitude);
+				BackWheel.WheelStoredForce = Mathf.Lerp (BackWheel.WheelStoredForce, 0f, Time.deltaTime * GetComponent<Rigidbody2D> ().velocity.magnitude);
 			} else {
 				BackWheel.WheelStoredForce = BackWheel.CurWheelTorque * 2f;
 			}
@@ -857,8 +853,7 @@ public class CarController2D : MonoBehaviour
 					_deathTimer = 0f;
 				}
 			}
-			// The value is stored as an absolute value but compared against a signed one above.
-			_lastAngularVelocity = Mathf.Abs (GetComponent<Rigidbody2D> ().angularVelocity);
+			_lastAngularVelocity = GetComponent<Rigidbody2D> ().angularVelocity;
 		}
 		LimitVelocity ();
 
@@ -1033,16 +1028,16 @@ public class CarController2D : MonoBehaviour
 
 	void LimitVelocity ()
 	{
-		// Excess speed is eased toward +VelocityLimit, with a rate that grows with the overshoot;
-		// the target is positive even when velocity is negative.
+		// Excess speed is eased toward VelocityLimit in the direction of motion, with a rate that
+		// grows with the overshoot.
 		if (Mathf.Abs (gameObject.GetComponent<Rigidbody2D> ().velocity.x) > VelocityLimit) {
-			float newX = Mathf.Lerp (gameObject.GetComponent<Rigidbody2D> ().velocity.x, VelocityLimit, Time.deltaTime * (Mathf.Abs (gameObject.GetComponent<Rigidbody2D> ().velocity.x) - VelocityLimit));
+			float newX = Mathf.Lerp (gameObject.GetComponent<Rigidbody2D> ().velocity.x, Mathf.Sign (gameObject.GetComponent<Rigidbody2D> ().velocity.x) * VelocityLimit, Time.deltaTime * (Mathf.Abs (gameObject.GetComponent<Rigidbody2D> ().velocity.x) - VelocityLimit));
 			gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector2 (newX,
   gameObject.GetComponent<Rigidbody2D> ().velocity.y);
 		}
 
 		if (Mathf.Abs (gameObject.GetComponent<Rigidbody2D> ().velocity.y) > VelocityLimit) {
-			float newY = Mathf.Lerp (gameObject.GetComponent<Rigidbody2D> ().velocity.y, VelocityLimit, Time.deltaTime * (Mathf.Abs (gameObject.GetComponent<Rigidbody2D> ().velocity.y) - VelocityLimit));
+			float newY = Mathf.Lerp (gameObject.GetComponent<Rigidbody2D> ().velocity.y, Mathf.Sign (gameObject.GetComponent<Rigidbody2D> ().velocity.y) * VelocityLimit, Time.deltaTime * (Mathf.Abs (gameObject.GetComponent<Rigidbody2D> ().velocity.y) - VelocityLimit));
 			gameObject.GetComponent<Rigidbody2D> ().velocity = new Vector2 (gameObject.GetComponent<Rigidbody2D> ().velocity.x,
   newY);
 		}

@@ -4,7 +4,7 @@ public class CollisionEffect : MonoBehaviour {
 	public GameObject CollisonEffect;
 	public GameObject explosionFX;
 	public AudioClip[] collisionClips;
-	private int startTime;
+	private float startTime;
 	public float DebrisMagnitude=30f;
 	
 	void Awake(){
@@ -23,12 +23,12 @@ public class CollisionEffect : MonoBehaviour {
 				var contact=collision.contacts[0];
 			
 				// Throttles the sound and effects so repeated contacts don't stack them.
-				if((int)Time.time-startTime>0.15f){					
+				if(Time.time-startTime>0.15f){					
 					//Audio
 					var iSounddex=UnityEngine.Random.Range(0,collisionClips.Length);
 					AudioSource.PlayClipAtPoint(collisionClips[iSounddex], transform.position);
 			
-					startTime=(int)Time.time;		
+					startTime=Time.time;		
 					
 					Quaternion randomRotation=Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f,360f)); 
 					Instantiate(CollisonEffect, contact.point, randomRotation);	

@@ -715,6 +715,7 @@ public class MainGUITouchAndMoveStart : MonoBehaviour
 			iMoreButton_shadow.gameObject.GetComponent<Renderer>().enabled = false;
 			iBuyButton_shadow.gameObject.GetComponent<Renderer>().enabled = false;
 			iUnlockButton_shadow.gameObject.GetComponent<Renderer>().enabled = false;
+			iExitButton_shadow.gameObject.GetComponent<Renderer>().enabled = false;
 			
 			if (!bLoadingText)
 			{

@@ -32,6 +32,9 @@ public class LevelTests
 		Assert.InRange (camera [0], car [0] - 2f, car [0] + 6f);
 		Assert.True (camera [2] < Game.Numbers (shows [1], "camera at") [2], "the camera zooms out with speed");
 		Assert.True (Game.Numbers (shows [3], "gui xCurrentPosition2 alpha") [1] > 0.165f);
+
+		output = Game.Play (ToLevel + Grounded + "drag xForward 10 100\nshow\n", "--prefs", Game.Prefs ());
+		Assert.True (Game.Numbers (output, "body Car at") [0] > 5f, "a finger that drifts on forward keeps driving");
 	}
 
 	[Fact]
@@ -138,9 +141,11 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ASoftOrLightHitLeavesTheCarWhole ()
+	public void ASoftOrLightHitLeavesTheCarWholeAndHitsOverAnInstantApartEachSound ()
 	{
-		string output = Game.Play (ToLevel + "hit Car Ground 30 0\nhit Car LightObject 60 0\nhit Car Wheel 90 0\nframes 250\nshow\n", "--prefs", Game.Prefs ());
+		string output = Game.Play (ToLevel + "hit Car Ground 30 0\nhit Car LightObject 60 0\nhit Car Wheel 90 0\nframes 250\n"
+			+ "hit Car Ground 10 0\nframes 10\nhit Car Ground 10 0\nframes 10\nhit Car Ground 10 0\nshow\n", "--prefs", Game.Prefs ());
+		Assert.Equal (4, output.Split ("PlayClipAtPoint(crash)").Length - 1);
 		Assert.Contains ("sprite car_skin_1", output);
 		Assert.Contains ("renderer FrontLight", output);
 		Assert.DoesNotContain ("gui xGameOver", output);

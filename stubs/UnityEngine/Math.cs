@@ -107,6 +107,7 @@ namespace UnityEngine
 		public const float Rad2Deg = 57.29578f;
 
 		public static float Abs (float f) { return Math.Abs (f); }
+		public static float Sign (float f) { return f >= 0f ? 1f : -1f; }
 		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
 		public static float Clamp01 (float t) { return t < 0f ? 0f : (t > 1f ? 1f : t); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
