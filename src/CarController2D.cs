@@ -107,7 +107,7 @@ public class CarController2D : MonoBehaviour
 
 		// Screen aspect relative to a 16:10 baseline, e.g. 1920x1080 gives 1.778/1.6 = 1.111, then
 		// 1 - 0.111*0.1 = 0.989; 1024x768 gives 0.833, then 1 + 0.167*0.2 = 1.033.
-		screenRatio = ((float)Screen.width / (float)Screen.height) / 1.6f;
+		screenRatio = ((float)Screen.width / Screen.height) / 1.6f;
 
 		// Wider than 16:10 shrinks the horizontal scale slightly, narrower grows it; an exact
 		// 16:10 screen keeps 1.
@@ -312,7 +312,7 @@ public class CarController2D : MonoBehaviour
 	{
 		// Keeps the screen awake, since a touch-driven game can go a long time without new input
 		// events.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// startTime is static and is read by the static ShowAd as well as by the 0.9 s control
 		// delay in FixedUpdate.
 		startTime = Time.time;

@@ -137,7 +137,7 @@ public class GlobalScript : MonoBehaviour
 		// Width-to-height ratio relative to 1.6, pulled toward 1. Example: 1920x1080 gives 1.111,
 		// then 1 - 0.111*0.1 = 0.989; 1024x768 gives 0.833, then 1 + 0.167*0.2 = 1.033. An exact
 		// 1.6 display stays at 1.
-		screenRatio = (float)Screen.width / (float)Screen.height / 1.6f;
+		screenRatio = (float)Screen.width / Screen.height / 1.6f;
 		
 		if (screenRatio > 1f)
 		{
@@ -310,7 +310,7 @@ public class GlobalScript : MonoBehaviour
 
 		// Runs after all three levels are validated. Example: levels 1, 1, 1 give 3/1000 = 0.003,
 		// the field's initial value.
-		fVehicleDurability = (float)(iEngineLevel+iSuspensionLevel+iTiresLevel)/1000f;
+		fVehicleDurability = (iEngineLevel+iSuspensionLevel+iTiresLevel)/1000f;
 		print ("fVehicleDurability: "+fVehicleDurability);
 	}
 	
