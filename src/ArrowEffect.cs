@@ -20,9 +20,7 @@ public class ArrowEffect : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(bUp){
-			float temp_Y;
-			temp_Y = transform.position.y + 0.3f;
-			transform.position = new Vector3(transform.position.x,temp_Y,transform.position.z);
+			transform.position = new Vector3(transform.position.x,transform.position.y + 0.3f,transform.position.z);
 
 			// At 0.3 units per frame, the 10-unit rise takes about 34 frames, so its speed depends
 			// on frame rate.

@@ -237,16 +237,12 @@ public class CarController2D : MonoBehaviour
 	/// </summary>
 	private void ConfigureWheels ()
 	{
-		{
-			// The wheel references and DefaultMass are stored so that FixedUpdate can restore
-			// wheel mass whenever Jump is not held.
-			FrontWheel.WheelObj = FrontWheelObj.gameObject;
-			BackWheel.WheelObj = BackWheelObj.gameObject;
-		}
-		{
-			FrontWheel.DefaultMass = FrontWheelObj.GetComponent<Rigidbody2D> ().mass;
-			BackWheel.DefaultMass = BackWheelObj.GetComponent<Rigidbody2D> ().mass;
-		}
+		// The wheel references and DefaultMass are stored so that FixedUpdate can restore
+		// wheel mass whenever Jump is not held.
+		FrontWheel.WheelObj = FrontWheelObj.gameObject;
+		BackWheel.WheelObj = BackWheelObj.gameObject;
+		FrontWheel.DefaultMass = FrontWheelObj.GetComponent<Rigidbody2D> ().mass;
+		BackWheel.DefaultMass = BackWheelObj.GetComponent<Rigidbody2D> ().mass;
 		FrontWheel.WheelPivot = FrontWheel.WheelObj.transform.parent;
 		BackWheel.WheelPivot = BackWheel.WheelObj.transform.parent;
 
@@ -290,8 +286,7 @@ public class CarController2D : MonoBehaviour
 
 		// Slider travel is symmetric, e.g. DamperSize 0.1 allows -0.1 to +0.1.
 		sliderJoint.useLimits = true;
-		JointTranslationLimits2D	limits;
-		limits = new JointTranslationLimits2D ();
+		JointTranslationLimits2D limits = new JointTranslationLimits2D ();
 		limits.min = -damperSize;
 		limits.max = damperSize;
 		sliderJoint.limits = limits;

@@ -18,9 +18,7 @@ public class StartAppPluginScript : MonoBehaviour
 
 					print("StarAppPluginScript Started");
 
-					WWW www;
-
-					www = new WWW("http://www.gamehost.example/updates/version.txt");
+					WWW www = new WWW("http://www.gamehost.example/updates/version.txt");
 					// This waits until the request completes, so the version is known before Awake
 					// returns.
 					while (!www.isDone) { }
