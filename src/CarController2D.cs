@@ -817,11 +817,11 @@ public class CarController2D : MonoBehaviour
 			AddWheelTorque (FrontWheel, vertical);
 		}
 
-		// Jump calls Break, and the wheel mass is restored to DefaultMass every step when Jump is
+		// Jump calls Brake, and the wheel mass is restored to DefaultMass every step when Jump is
 		// not held.
 		if (space != 0) {
-			Break (FrontWheel);
-			Break (BackWheel);
+			Brake (FrontWheel);
+			Brake (BackWheel);
 		} else {
 			FrontWheel.WheelObj.GetComponent<Rigidbody2D> ().mass = FrontWheel.DefaultMass;
 			BackWheel.WheelObj.GetComponent<Rigidbody2D> ().mass = BackWheel.DefaultMass;
@@ -986,7 +986,7 @@ public class CarController2D : MonoBehaviour
 	/// Eases the wheel's spin toward zero; on the ground it also pushes the wheel against its own
 	/// motion and makes it heavier. FixedUpdate puts DefaultMass back once Jump is let go.
 	/// </summary>
-	public void Break (Wheel wheel)
+	public void Brake (Wheel wheel)
 	{
 		Rigidbody2D iWheelBody = wheel.WheelObj.GetComponent<Rigidbody2D> ();
 
