@@ -25,8 +25,8 @@ public class CollisionEffect : MonoBehaviour {
 				// Throttles the sound and effects so repeated contacts don't stack them.
 				if(Time.time-startTime>0.15f){					
 					//Audio
-					var iSounddex=UnityEngine.Random.Range(0,collisionClips.Length);
-					AudioSource.PlayClipAtPoint(collisionClips[iSounddex], transform.position);
+					var iSoundIndex=UnityEngine.Random.Range(0,collisionClips.Length);
+					AudioSource.PlayClipAtPoint(collisionClips[iSoundIndex], transform.position);
 			
 					startTime=Time.time;		
 					

@@ -22,8 +22,8 @@ public class FragmentDestroyer : MonoBehaviour {
 			if(Time.time-startTime>1f){
 				if(gameObject.GetComponent<Renderer>().isVisible){
 					if(GlobalScript.iFXSounds<3){
-						var iSounddex=UnityEngine.Random.Range(0,audioClips.Length);
-						AudioSource.PlayClipAtPoint(audioClips[iSounddex], transform.position);
+						var iSoundIndex=UnityEngine.Random.Range(0,audioClips.Length);
+						AudioSource.PlayClipAtPoint(audioClips[iSoundIndex], transform.position);
 			
 						startTime=Time.time;
 						

@@ -111,7 +111,7 @@ public class GlobalScript : MonoBehaviour
 	public static bool bAdMobPluginScriptStarted;
 	public static bool bChartBoostPluginScriptStarted;
 	public static bool bMmediaPluginScriptStarted;
-	public static bool bStarAppPluginScriptStarted;
+	public static bool bStartAppPluginScriptStarted;
 	public static bool bUnityAdsPluginScriptStarted;
 	
 	public static bool bInternetConnection;

@@ -11,12 +11,12 @@ public class StartAppPluginScript : MonoBehaviour
 		{
 			if (GlobalScript.CheckInternetConnection())
 			{
-				if (!GlobalScript.bStarAppPluginScriptStarted)
+				if (!GlobalScript.bStartAppPluginScriptStarted)
 				{
 					StartApp.StartAppWrapper.init();
-					GlobalScript.bStarAppPluginScriptStarted = true;
+					GlobalScript.bStartAppPluginScriptStarted = true;
 
-					print("StarAppPluginScript Started");
+					print("StartAppPluginScript Started");
 
 					WWW www = new WWW("http://www.gamehost.example/updates/version.txt");
 					// This waits until the request completes, so the version is known before Awake
@@ -47,7 +47,7 @@ public class StartAppPluginScript : MonoBehaviour
 
 				else
 				{
-					print("StarAppPluginScript ALREADY Started");
+					print("StartAppPluginScript ALREADY Started");
 					print(GlobalScript.nEHR_version);
 				}
 			}
